@@ -10,5 +10,9 @@ public class Program {
         MelonCLI cli = new MelonCLI();
         cli.DisplayHeader();
         cli.ExecuteEntryPoint();
+
+        if (args.Length > 0) {
+            cli.ExecuteInstruction(args[0], args[1..]);
+        }
     }
 }

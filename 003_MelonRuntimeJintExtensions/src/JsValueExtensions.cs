@@ -47,7 +47,7 @@ namespace MelonRuntime.JintExtensions
         {
             // Newlines are removed and each run of four spaces becomes one space, so an indented
             // body "{\n    return 1;\n}" becomes "{ return 1;}".
-            return ((ScriptFunctionInstance)function.AsObject()).FunctionDeclaration.ToString().Replace("\n", "").Replace("    ", " ");
+            return ((ScriptFunction)function.AsObject()).ToString().Replace("\n", "").Replace("    ", " ");
         }
     }
 }
