@@ -3,6 +3,7 @@ using Jint;
 using MelonRuntime.CLI.Entities;
 using MelonRuntime.Constants;
 using MelonRuntime.JintExtensions;
+using MelonRuntime.ProjectGenerator;
 using Xunit;
 
 namespace MelonRuntime.Tests;
@@ -33,11 +34,35 @@ public class ProgramTests {
     }
 
     [Fact]
+    public void NewWritesAJavaScriptProjectThatStarts() {
+        var folder = Directory.CreateTempSubdirectory().FullName;
+        Assert.Equal(Banner + "app/main.js\n", Run(folder, "new", "app", "javascript"));
+        Assert.Equal(Banner + "Hello from Melon!\n", Run(Path.Combine(folder, "app")));
+    }
+}
+
+public class LibraryTests {
+    [Fact]
+    public void AsDictionaryWithoutCallablesLeavesFunctionsOutAtEveryLevel() {
+        var value = new Engine().Evaluate("({ a: 1, f: function () {}, b: { g: () => 2, c: 'x' } })");
+        var result = value.AsDictionary(false);
+        Assert.Equal(["a", "b"], result.Keys);
+        Assert.Equal(["c"], ((IDictionary<string, object>)result["b"]).Keys);
+    }
+
+    [Fact]
     public void WaitForScriptPollsUntilConditionIsFalseThenWaits() {
         var polls = 0;
         var clock = Stopwatch.StartNew();
         new MelonCLI().WaitForScript(() => ++polls < 3);
         Assert.Equal(3, polls);
         Assert.True(clock.ElapsedMilliseconds >= 330);
+    }
+
+    [Fact]
+    public void ProjectWriterCreatesMissingFoldersForTypeScript() {
+        var path = Path.Combine(Directory.CreateTempSubdirectory().FullName, "a", "b");
+        new ProjectWriter(ProjectWriter.TypeScript, path, false).Write();
+        Assert.True(File.Exists(Path.Combine(path, "main.ts")) && File.Exists(Path.Combine(path, "tsconfig.json")));
     }
 }

@@ -5,6 +5,7 @@ using Jint.Native;
 using Jint.Native.Function;
 using Jint.Native.Object;
 using MelonRuntime.JintExtensions;
+using MelonRuntime.ProjectGenerator;
 
 namespace MelonRuntime.Net;
 
@@ -30,7 +31,13 @@ public static class Melon {
     }
 
     public static void ExecuteInstruction(string name, string[] args) {
-        Console.WriteLine($"Instruction {name} not found.");
+        if (name != "new") {
+            Console.WriteLine($"Instruction {name} not found.");
+            return;
+        }
+
+        var schema = args.ElementAtOrDefault(1) == "javascript" ? ProjectWriter.JavaScript : ProjectWriter.TypeScript;
+        new ProjectWriter(schema, args.FirstOrDefault() ?? ".", true).Write();
     }
 
     private static void Log(params JsValue[] values) {
