@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Jint;
 using Jint.Native;
 using Jint.Native.Function;
-using Jint.Native.Object;
 
 namespace MelonRuntime.JintExtensions
 {
@@ -22,13 +21,11 @@ namespace MelonRuntime.JintExtensions
                 }
                 else
                 {
-                    var obj = pv.AsObject() as ObjectInstance;
-
                     // When includeCallables is false, function-valued properties are left out of
                     // the map entirely rather than stored as null.
-                    if (obj is Function)
+                    if (pv is Function)
                     {
-                        if (includeCallables == true)
+                        if (includeCallables)
                         {
                             result[p.Key.AsString()] = pv.AsFunctionString();
                         }
